@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class CambioDeScena : MonoBehaviour
+{
+ /// <summary>
+ /// The argument must name a scene that is in the build settings. Loading replaces the current
+ /// scene.
+ /// </summary>
+ public void CambiarEscena(string Mapa_JFK)
+ {
+  SceneManager.LoadScene(Mapa_JFK); 
+ }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with no state or behaviour.
+/// </summary>
+public class GameManager : MonoBehaviour
+{
+    
+}
