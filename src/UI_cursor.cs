@@ -9,7 +9,7 @@ public class UI_cursor : MonoBehaviour {
 	public bool bloquearCursor = true;
 	private bool cursorBloqueado = true;
 
-	void UpDate () {
+	void Update () {
 		if (bloquearCursor) {
 			DetectarBloqueoDelMouse ();
 		}

@@ -122,3 +122,28 @@ public class SonidoAlEmpezarTests : Prueba
         Assert.Equal(new[] { musica, explosion }, fuente.played);
     }
 }
+
+public class CursorTests : Prueba
+{
+    [Fact]
+    public void BloquearCursorLoLiberaYLoMuestra()
+    {
+        Cursor.lockState = CursorLockMode.Locked;
+        Cursor.visible = false;
+        Objeto("UI").AddComponent<UI_cursor>();
+        Engine.Frame();
+        Assert.Equal(CursorLockMode.None, Cursor.lockState);
+        Assert.True(Cursor.visible);
+    }
+
+    [Fact]
+    public void SinBloquearCursorNoLoToca()
+    {
+        Cursor.lockState = CursorLockMode.Locked;
+        Cursor.visible = false;
+        Objeto("UI").AddComponent<UI_cursor>().bloquearCursor = false;
+        Engine.Frame();
+        Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
+        Assert.False(Cursor.visible);
+    }
+}
