@@ -57,3 +57,62 @@ public class ComportamientosPequenosTests : Prueba
         Assert.Equal("", Salida(() => Engine.Run(0.06f)));
     }
 }
+
+public class SpawnersConTiempoTests : Prueba
+{
+    [Fact]
+    public void CopiaCadaTiempoHastaDuracionYSeQuita()
+    {
+        GameObject zombie = Modelo("Zombie");
+        SpawnEnemigo enemigo = Objeto("SpawnEnemigo", 3, 4).AddComponent<SpawnEnemigo>();
+        enemigo.objetoAInstanciar = zombie;
+        SpawnAfterTime despues = Objeto("SpawnAfterTime", 3, 4).AddComponent<SpawnAfterTime>();
+        despues.objetoAInstanciarAT = zombie;
+        enemigo.tiempo = despues.tiempo = 2;
+        enemigo.duracion = despues.duracion = 7;
+        Engine.Run(2.1f);
+        Assert.Equal(2, Copia.copias.Count);
+        Engine.Run(10);
+        Assert.Equal(6, Copia.copias.Count);
+        Assert.All(Copia.copias, c => Cerca(new Vector3(3, 0, 4), c.transform.position));
+        Assert.Null(GameObject.Find("SpawnEnemigo"));
+        Assert.Null(GameObject.Find("SpawnAfterTime"));
+    }
+}
+
+public class EjemplosDeSpawnTests : Prueba
+{
+    [Fact]
+    public void InstanciacionCopiaUnaVezAlEmpezar()
+    {
+        Instanciacion i = Objeto("Arma", 1, 2).AddComponent<Instanciacion>();
+        i.bala = Modelo("Bala");
+        Engine.Run(1);
+        Assert.Equal("Bala(Clone)", Assert.Single(Copia.copias).name);
+        Cerca(new Vector3(1, 0, 2), Copia.copias[0].transform.position);
+    }
+
+    [Fact]
+    public void EjemploSpanwCopiaUnoEnCadaPunto()
+    {
+        EjemploSpanw e = Objeto("Spawn").AddComponent<EjemploSpanw>();
+        e.enemigo = Modelo("Zombie");
+        e.posiciones = new[] { Objeto("A", 5).transform, Objeto("B", 0, 5).transform };
+        Engine.Run(1);
+        Assert.Equal(2, Copia.copias.Count);
+        Cerca(new Vector3(5, 0, 0), Copia.copias[0].transform.position);
+        Cerca(new Vector3(0, 0, 5), Copia.copias[1].transform.position);
+    }
+
+    [Fact]
+    public void Spawne2CopiaCantidadDentroDeLaCaja()
+    {
+        Spawne2 s = Objeto("Spawn", 10, 10).AddComponent<Spawne2>();
+        s.enemigo = Modelo("Zombie");
+        s.cantidad = 20;
+        Engine.Run(1);
+        Assert.Equal(20, Copia.copias.Count);
+        Assert.All(Copia.copias, c => Assert.InRange(c.transform.position.x, 7, 12));
+        Assert.All(Copia.copias, c => Assert.InRange(c.transform.position.z, 7, 12));
+    }
+}

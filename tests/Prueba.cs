@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -8,7 +9,14 @@ using Xunit;
 /// <summary>Base of every test: the engine is static, so each test starts from an empty scene.</summary>
 public abstract class Prueba
 {
-    protected Prueba() => Engine.Reset();
+    protected Prueba()
+    {
+        Engine.Reset();
+        Copia.copias.Clear();
+    }
+
+    /// <summary>A prefab whose copies are listed in Copia.copias once they start.</summary>
+    protected static GameObject Modelo(string nombre) => Engine.Prefab(Objeto(nombre)).AddComponent<Copia>().gameObject;
 
     protected static GameObject Objeto(string nombre, float x = 0, float z = 0, string tag = "Untagged")
     {
@@ -56,4 +64,12 @@ public abstract class Prueba
         Engine.Frame();
         Input.Release(KeyCode.Mouse0);
     }
+}
+
+/// <summary>Marks a prefab: each copy of it that starts is listed.</summary>
+public class Copia : MonoBehaviour
+{
+    public static readonly List<Copia> copias = new List<Copia>();
+
+    void Start() => copias.Add(this);
 }
