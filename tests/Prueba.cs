@@ -63,6 +63,7 @@ public abstract class Prueba
         Input.Press(KeyCode.Mouse0);
         Engine.Frame();
         Input.Release(KeyCode.Mouse0);
+        Engine.Frame();
     }
 }
 
@@ -72,4 +73,12 @@ public class Copia : MonoBehaviour
     public static readonly List<Copia> copias = new List<Copia>();
 
     void Start() => copias.Add(this);
+}
+
+/// <summary>Runs an action in its Update, after the scripts created before it.</summary>
+public class Cada : MonoBehaviour
+{
+    public Action accion;
+
+    void Update() => accion();
 }
