@@ -25,6 +25,10 @@ public abstract class Prueba
         return g;
     }
 
+    /// <summary>AddComponent of a script type known only at run time.</summary>
+    protected static MonoBehaviour Agregar(GameObject g, Type tipo) =>
+        (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(tipo).Invoke(g, null);
+
     /// <summary>A box collider of the given size on the object.</summary>
     protected static BoxCollider Caja(GameObject g, float lado = 1, bool trigger = false)
     {

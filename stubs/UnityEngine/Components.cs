@@ -64,14 +64,13 @@ namespace UnityEngine.AI
         public void Stop() => isStopped = true;
         public void Resume() => isStopped = false;
 
-        /// <summary>One frame's walk: up to stoppingDistance from the destination, facing the way it goes.</summary>
+        /// <summary>One frame's walk, facing the way it goes; it halts once within stoppingDistance.</summary>
         internal void Mover(float deltaTime)
         {
             if (isStopped || destino == null) return;
             Vector3 d = destino.Value - transform.position;
-            float falta = d.magnitude - stoppingDistance;
-            if (falta <= 0) return;
-            transform.position = Vector3.MoveTowards(transform.position, destino.Value, System.Math.Min(speed * deltaTime, falta));
+            if (d.magnitude <= stoppingDistance) return;
+            transform.position = Vector3.MoveTowards(transform.position, destino.Value, speed * deltaTime);
             Vector3 plano = new Vector3(d.x, 0, d.z);
             if (plano.magnitude > 1e-5f) transform.rotation = Quaternion.LookRotation(plano);
         }
