@@ -11,8 +11,8 @@ public class Uno_Spawns : MonoBehaviour
 
 	
 	/// <summary>
-	/// Static counter of every zombie spawned. It is never reset, so it keeps growing across scene
-	/// loads.
+	/// Static counter of the living zombies. Start sets it back to 0, so zombies left behind by an
+	/// earlier game do not count.
 	/// </summary>
 	public static int j=0;
 
@@ -28,6 +28,7 @@ public class Uno_Spawns : MonoBehaviour
 	// Use this for initialization
 	void Start () {
 	
+		j = 0;
 		Spawn ();
 
 	}
