@@ -221,8 +221,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float time => (float)Engine.tiempo;
+        public static float fixedDeltaTime { get; } = 0.02f;
     }
 
     public enum KeyCode { UpArrow, DownArrow, LeftArrow, RightArrow, Space, Escape, F1, F2, Mouse0, Mouse1, Mouse2 }
