@@ -56,6 +56,29 @@ public class ComportamientosPequenosTests : Prueba
         si.condicion = 2;
         Assert.Equal("", Salida(() => Engine.Run(0.06f)));
     }
+
+    [Fact]
+    public void TriggersQuitaAmbosObjetosAlTocarse()
+    {
+        Caja(Objeto("Trampa").AddComponent<Triggers>().gameObject, 1, true);
+        GameObject caja = Objeto("Caja", 3);
+        Caja(caja);
+        Engine.Frame();
+        Assert.NotNull(GameObject.Find("Trampa"));
+        caja.transform.position = new Vector3(0.5f, 0, 0);
+        Engine.Frame();
+        Assert.Null(GameObject.Find("Trampa"));
+        Assert.Null(GameObject.Find("Caja"));
+    }
+
+    [Fact]
+    public void LosEjemplosDeRayoCorren()
+    {
+        Caja(Objeto("Pared", 0, 5));
+        Objeto("Rayo").AddComponent<Ejemplocastray>();
+        Objeto("Rayo2").AddComponent<RAYCAST2>().distancia = 10;
+        Assert.Null(Record.Exception(() => Engine.Frame()));
+    }
 }
 
 public class SpawnersConTiempoTests : Prueba
@@ -114,31 +137,5 @@ public class EjemplosDeSpawnTests : Prueba
         Assert.Equal(20, Copia.copias.Count);
         Assert.All(Copia.copias, c => Assert.InRange(c.transform.position.x, 7, 12));
         Assert.All(Copia.copias, c => Assert.InRange(c.transform.position.z, 7, 12));
-    }
-}
-
-public class TriggersYRayosTests : Prueba
-{
-    [Fact]
-    public void TriggersQuitaAmbosObjetosAlTocarse()
-    {
-        Caja(Objeto("Trampa").AddComponent<Triggers>().gameObject, 1, true);
-        GameObject caja = Objeto("Caja", 3);
-        Caja(caja);
-        Engine.Frame();
-        Assert.NotNull(GameObject.Find("Trampa"));
-        caja.transform.position = new Vector3(0.5f, 0, 0);
-        Engine.Frame();
-        Assert.Null(GameObject.Find("Trampa"));
-        Assert.Null(GameObject.Find("Caja"));
-    }
-
-    [Fact]
-    public void LosEjemplosDeRayoCorren()
-    {
-        Caja(Objeto("Pared", 0, 5));
-        Objeto("Rayo").AddComponent<Ejemplocastray>();
-        Objeto("Rayo2").AddComponent<RAYCAST2>().distancia = 10;
-        Assert.Null(Record.Exception(() => Engine.Frame()));
     }
 }

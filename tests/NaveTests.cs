@@ -48,6 +48,10 @@ public class NaveTests : Prueba
         Cerca(new Vector3(4, 0, 24), GameObject.Find("Explosion(Clone)").transform.position);
     }
 
+}
+
+public class TorretaTests : Prueba
+{
     [Fact]
     public void LaTorretaApuntaDisparaYLaNaveMuereYCargaUI()
     {
