@@ -56,11 +56,7 @@ namespace UnityEngine
 
         public static GameObject Prefab(GameObject go)
         {
-            foreach (GameObject g in Arbol(go))
-            {
-                g.prefab = true;
-                escena.Remove(g);
-            }
+            foreach (GameObject g in Arbol(go)) escena.Remove(g);
             return go;
         }
 
@@ -103,7 +99,7 @@ namespace UnityEngine
 
             foreach (Coroutine c in rutinas.Where(c => !c.finDeFrame && c.frame < frame && c.despertar <= tiempo + Margen).ToList()) Avanzar(c);
 
-            foreach (NavMeshAgent a in Activos().SelectMany(g => g.components).OfType<NavMeshAgent>().Where(a => a.enabled).ToList()) a.Mover(deltaTime);
+            foreach (NavMeshAgent a in Componentes<NavMeshAgent>().Where(a => a.enabled).ToList()) a.Mover(deltaTime);
 
             foreach (Coroutine c in rutinas.Where(c => c.finDeFrame).ToList()) Avanzar(c);
 
@@ -137,8 +133,10 @@ namespace UnityEngine
 
         internal static IEnumerable<GameObject> Activos() => escena.Where(g => g.activeInHierarchy);
 
-        static List<MonoBehaviour> Scripts() =>
-            Activos().SelectMany(g => g.components).OfType<MonoBehaviour>().Where(c => c.enabled).ToList();
+        /// <summary>The components of type T on active scene objects.</summary>
+        internal static IEnumerable<T> Componentes<T>() => Activos().SelectMany(g => g.components).OfType<T>();
+
+        static List<MonoBehaviour> Scripts() => Componentes<MonoBehaviour>().Where(c => c.enabled).ToList();
 
         /// <summary>Sends a message to the enabled scripts of an active object.</summary>
         internal static void Mensaje(GameObject g, string metodo, object arg)

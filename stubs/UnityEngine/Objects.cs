@@ -19,7 +19,7 @@ namespace UnityEngine
             Engine.Instanciar(original, position, rotation);
 
         public static T FindObjectOfType<T>() where T : Object =>
-            Engine.Activos().SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+            Engine.Componentes<T>().FirstOrDefault();
 
         internal Object Clonar() => (Object)MemberwiseClone();
 
@@ -29,7 +29,6 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool prefab;
 
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;

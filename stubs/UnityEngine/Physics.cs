@@ -84,7 +84,7 @@ namespace UnityEngine
     {
         internal static HashSet<(Collider, Collider)> contactos = new HashSet<(Collider, Collider)>();
 
-        static List<Collider> Colliders() => Engine.Activos().SelectMany(g => g.components).OfType<Collider>().ToList();
+        static List<Collider> Colliders() => Engine.Componentes<Collider>().ToList();
 
         public static bool Raycast(Vector3 origin, Vector3 direction) => Raycast(origin, direction, out _);
 
