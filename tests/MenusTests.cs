@@ -68,7 +68,7 @@ public class TemporizadorTests : Prueba
 
 public class IrAlMenuPrincipalTests : Prueba
 {
-    IrAlMenuPrincipal Salida()
+    IrAlMenuPrincipal MantenerEscape()
     {
         GameObject boton = Objeto("Boton");
         boton.SetActive(false);
@@ -89,7 +89,7 @@ public class IrAlMenuPrincipalTests : Prueba
     [Fact]
     public void MantenerEscapeCuentaAtrasYCarga()
     {
-        Salida();
+        MantenerEscape();
         Engine.Run(3.9f);
         Assert.Equal("", Escena);
         Engine.Run(0.2f);
@@ -99,7 +99,7 @@ public class IrAlMenuPrincipalTests : Prueba
     [Fact]
     public void SoltarAntesOcultaElBotonYVuelveACinco()
     {
-        IrAlMenuPrincipal menu = Salida();
+        IrAlMenuPrincipal menu = MantenerEscape();
         Input.Release(KeyCode.Escape);
         Engine.Run(0.04f);
         Assert.False(menu.Boton.activeSelf);
