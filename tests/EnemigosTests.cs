@@ -8,8 +8,8 @@ public class EnemigosQueCazanTests : Prueba
     GameObject jugador, enemigo;
     Animator animator;
 
-    /// <summary>An enemy at the origin facing +Z, with what its scripts read beside it, and the player.</summary>
-    MonoBehaviour Enemigo(Type tipo)
+    /// <summary>An enemy at the origin facing +Z, with what its scripts read beside it, and the player (behind it, or enVista ahead).</summary>
+    MonoBehaviour Enemigo(Type tipo, float enVista = 0)
     {
         CamaraPrincipal();
         enemigo = Objeto("Zombie");
@@ -24,6 +24,7 @@ public class EnemigosQueCazanTests : Prueba
         tipo.GetField("animator").SetValue(ai, animator);
         jugador = Objeto("Jugador", 0, -10, "Player");
         Caja(jugador);
+        if (enVista > 0) Jugador(enVista);
         Engine.Frame();
         return ai;
     }
@@ -101,9 +102,8 @@ public class EnemigosQueCazanTests : Prueba
     [Fact]
     public void AI_GirlBossGritaYDejaAIrAjugadorLejos()
     {
-        Enemigo(typeof(AI_GirlBoss));
+        Enemigo(typeof(AI_GirlBoss), 18.5f);
         IrAjugador irA = enemigo.GetComponent<IrAjugador>();
-        Jugador(18.5f);
         Engine.Run(1);
         Assert.True(animator.GetBool("Scream"));
         Assert.False(irA.IrAJugadorLentaMente);

@@ -121,7 +121,7 @@ namespace UnityEngine
         internal static void Avanzar(Coroutine c)
         {
             if (!rutinas.Contains(c)) return;
-            if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy || !c.routine.MoveNext())
+            if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy || !(Proteger(() => c.routine.MoveNext()) is true))
             {
                 rutinas.Remove(c);
                 return;
@@ -152,7 +152,14 @@ namespace UnityEngine
             if (!metodos.TryGetValue(clave, out MethodInfo m))
                 metodos[clave] = m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                     .FirstOrDefault(x => x.Name == metodo && x.GetParameters().Length == args.Length);
-            return m?.Invoke(c, BindingFlags.DoNotWrapExceptions, null, args, null);
+            return m == null ? null : Proteger(() => m.Invoke(c, BindingFlags.DoNotWrapExceptions, null, args, null));
+        }
+
+        /// <summary>Runs a script's code; an exception it throws is written to the console and the frame goes on, as in Unity.</summary>
+        static object Proteger(Func<object> codigo)
+        {
+            try { return codigo(); }
+            catch (Exception e) { Debug.Log(e.GetType().Name + ": " + e.Message); return null; }
         }
 
         static IEnumerable<GameObject> Arbol(GameObject g) =>
