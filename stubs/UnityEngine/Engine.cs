@@ -23,7 +23,7 @@ namespace UnityEngine
                 this.owner = owner;
                 this.metodo = metodo;
                 this.intervalo = intervalo;
-                vence = tiempo + espera;
+                vence = tiempo + Segundos(espera);
             }
         }
 
@@ -62,13 +62,13 @@ namespace UnityEngine
 
         public static void Run(float seconds)
         {
-            for (int i = (int)Math.Ceiling(seconds / 0.02 - Margen); i > 0; i--) Frame();
+            for (int i = (int)Math.Ceiling(Segundos(seconds) / 0.02 - Margen); i > 0; i--) Frame();
         }
 
         public static void Frame(float deltaTime = 0.02f)
         {
             frame++;
-            tiempo += deltaTime;
+            tiempo += Segundos(deltaTime);
             Time.deltaTime = deltaTime;
             Input.NuevoFrame();
 
@@ -92,7 +92,7 @@ namespace UnityEngine
             {
                 if (i.owner.destroyed) continue;
                 if (i.intervalo < 0) invocaciones.Remove(i);
-                else i.vence += i.intervalo;
+                else i.vence += Segundos(i.intervalo);
                 Llamar(i.owner, i.metodo);
             }
             invocaciones.RemoveAll(i => i.owner.destroyed);
@@ -128,7 +128,7 @@ namespace UnityEngine
             }
             c.frame = frame;
             c.finDeFrame = c.routine.Current is WaitForEndOfFrame;
-            c.despertar = c.routine.Current is WaitForSeconds w ? tiempo + w.seconds : 0;
+            c.despertar = c.routine.Current is WaitForSeconds w ? tiempo + Segundos(w.seconds) : 0;
         }
 
         internal static IEnumerable<GameObject> Activos() => escena.Where(g => g.activeInHierarchy);
@@ -161,6 +161,9 @@ namespace UnityEngine
             try { return codigo(); }
             catch (Exception e) { Debug.Log(e.GetType().Name + ": " + e.Message); return null; }
         }
+
+        /// <summary>A float number of seconds as the decimal it stands for, so that summed frames and delays meet exactly.</summary>
+        static double Segundos(float s) => (double)(decimal)s;
 
         static IEnumerable<GameObject> Arbol(GameObject g) =>
             new[] { g }.Concat(g.transform.hijos.ToList().SelectMany(h => Arbol(h.gameObject)));
