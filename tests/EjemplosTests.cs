@@ -77,7 +77,7 @@ public class ComportamientosPequenosTests : Prueba
         Caja(Objeto("Pared", 0, 5));
         Objeto("Rayo").AddComponent<Ejemplocastray>();
         Objeto("Rayo2").AddComponent<RAYCAST2>().distancia = 10;
-        Assert.Null(Record.Exception(() => Engine.Frame()));
+        Assert.Empty(Salida(() => Engine.Frame()));
     }
 }
 
