@@ -114,6 +114,7 @@ public class AI_BusquedaJaku : MonoBehaviour
             transform.LookAt(Player.transform);
             animator.SetBool("Attack", true);
             animator.SetBool("Walk", false);
+            Ataque = true;
             print("Atacando al Player JAKU");
         }
         else

@@ -42,6 +42,7 @@ public class AI_GirlBoss : MonoBehaviour
     {
         audioSource = Camera.main.GetComponent<AudioSource>();
         agent = GetComponent<NavMeshAgent>();
+        irAjugador = GetComponent<IrAjugador>();
     }
 
     void FixedUpdate()

@@ -125,6 +125,7 @@ public class AI_zombi : MonoBehaviour
             agent.destination = Player.transform.position;
             agent.speed = 3.5f;
             animator.SetBool("Run", true);
+            animator.SetBool("Walk", false);
             animator.SetBool("Attack",false);
     
         }   

@@ -59,6 +59,7 @@ public class BusquedaZombieComun : MonoBehaviour
 	{
 		
 		agent = GetComponent<UnityEngine.AI.NavMeshAgent>();
+		irA = GetComponent<IrAlJugadorZombieComun> ();
 		
 	}
 	
@@ -213,6 +214,7 @@ public class BusquedaZombieComun : MonoBehaviour
 		{
 			atacandoAlPlayer=false;
 			siguiendoAlPlayer=false;
+			buscandoAlPlayer=true;
 			Grito=false;
 			
 			

@@ -21,8 +21,8 @@ public class MovimientoEnemigo : MonoBehaviour
     {
      while(caminando){
          float distancia = Vector3.Distance(transform.position, posiciones[index].position);
-        // 0.1 is the arrival tolerance. Arriving advances index in the same frame without waiting.
-        // Speed is 1 unit per second.
+        // 0.1 is the arrival tolerance. Arriving advances index in the same frame, but the wrap back
+        // to the first waits for the frame's end. Speed is 1 unit per second.
         if (distancia> 0.1f)
         {
             transform.position = Vector3.MoveTowards(transform.position, posiciones[index].position, 1.0f * Time.deltaTime);
@@ -38,6 +38,7 @@ public class MovimientoEnemigo : MonoBehaviour
             else
             {
                 index = 0;            
+                yield return new WaitForEndOfFrame();
             }
 
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
@@ -83,6 +84,18 @@ public class EnemigosQueCazanTests : Prueba
         Assert.True(Visto);
         Cerca(new Vector3(), enemigo.transform.position);
         Engine.Run(0.5f);
+        Assert.NotEqual(0, enemigo.transform.position.z);
+    }
+
+    [Fact]
+    public void AI_BusquedaJakuAtacaDeCercaYLuegoLoSigue()
+    {
+        Enemigo(typeof(AI_BusquedaJaku), 1.5f);
+        Engine.Run(4.1f);
+        Assert.True(animator.GetBool("Attack"));
+        Jugador(10);
+        Engine.Run(1);
+        Assert.False(animator.GetBool("Attack"));
         Assert.NotEqual(0, enemigo.transform.position.z);
     }
 
@@ -206,6 +219,9 @@ public class PatrullasTests : Prueba
         m.posiciones = new[] { Objeto("A", 0, 2).transform, Objeto("B", 2, 2).transform };
         Assert.Equal("ABA", Recorrido(m.gameObject, 6.5f, m.posiciones));
         Assert.True(m.transform.forward.x > 0.9f);
+
+        Objeto("Quieto").AddComponent<MovimientoEnemigo>().posiciones = new[] { Objeto("C").transform };
+        Assert.True(Task.Run(() => Engine.Frame()).Wait(5000));
     }
 
     [Theory]
