@@ -14,7 +14,7 @@ public class Uno_Spawns : MonoBehaviour
 	/// Static counter of the living zombies. Start sets it back to 0, so zombies left behind by an
 	/// earlier game do not count.
 	/// </summary>
-	public static int j=0;
+	public static int zombiesVivos=0;
 
 	public Transform[] spawns;
 	public GameObject[] zombiesAleatorios;
@@ -28,7 +28,7 @@ public class Uno_Spawns : MonoBehaviour
 	// Use this for initialization
 	void Start () {
 	
-		j = 0;
+		zombiesVivos = 0;
 		Spawn ();
 
 	}
@@ -57,7 +57,7 @@ public class Uno_Spawns : MonoBehaviour
 
 
 			Instantiate (zombiesAleatorios [b], spawns [a].position, transform.rotation);
-			j++;
+			zombiesVivos++;
 		
 		}
 		waveNum++;

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Enemy health. On death it lowers the shared wave counter Uno_Spawns.j and asks for a new spawn
-/// when the counter reaches zero.
+/// Enemy health. On death it lowers the shared wave counter Uno_Spawns.zombiesVivos and asks for a
+/// new spawn when the counter reaches zero.
 /// </summary>
 public class VidaEjemplo : MonoBehaviour
 {
@@ -27,12 +27,12 @@ public class VidaEjemplo : MonoBehaviour
         // Muerto makes this run once per enemy, so each death lowers the counter exactly once.
         if (hitpoints <= 0 && Muerto == false)
         {
-            Debug.Log(Uno_Spawns.j);
-            Uno_Spawns.j = Uno_Spawns.j - 1;
+            Debug.Log(Uno_Spawns.zombiesVivos);
+            Uno_Spawns.zombiesVivos = Uno_Spawns.zombiesVivos - 1;
           
             // The check is for exactly 0, so a counter that has already gone below zero never
             // triggers a spawn.
-            if(Uno_Spawns.j == 0)
+            if(Uno_Spawns.zombiesVivos == 0)
             {
                 spawner.Spawn();
             }
