@@ -47,7 +47,7 @@ namespace UnityEngine
                 cerca = Math.Max(cerca, Math.Min(a, b));
                 lejos = Math.Min(lejos, Math.Max(a, b));
             }
-            return cerca <= lejos ? cerca : (float?)null;
+            return cerca <= lejos ? cerca : null;
         }
     }
 
@@ -69,7 +69,7 @@ namespace UnityEngine
             float discriminante = b * b - (m.magnitude * m.magnitude - radius * radius);
             if (discriminante < 0) return null;
             float t = -b - (float)Math.Sqrt(discriminante);
-            return t >= 0 ? t : (float?)null;
+            return t >= 0 ? t : null;
         }
     }
 
